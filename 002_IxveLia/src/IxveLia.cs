@@ -162,6 +162,7 @@ namespace IxveLia
     [ComVisible(false)]
     public delegate void _DKSNetPOSLibEvents_OnReadMSREventHandler([In, MarshalAs(UnmanagedType.BStr)] string data);
 
+    [ComEventInterface(typeof(_DKSNetPOSLibEvents), typeof(_DKSNetPOSLibEvents_EventProvider))]
     public interface _DKSNetPOSLibEvents_Event
     {
         event _DKSNetPOSLibEvents_OnReadMSREventHandler OnReadMSR;

@@ -183,6 +183,18 @@ namespace IxveLia
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(pointParent);
 		}
+		event _DKSNetPOSLibEvents_OnReadMSREventHandler _DKSNetPOSLibEvents_Event.OnReadMSR
+		{
+			add { add_OnReadMSR(value); }
+			remove { remove_OnReadMSR(value); }
+		}
+
+		event _DKSNetPOSLibEvents_CheckPortNumEventHandler _DKSNetPOSLibEvents_Event.CheckPortNum
+		{
+			add { add_CheckPortNum(value); }
+			remove { remove_CheckPortNum(value); }
+		}
+
 		#region IDisposable Members
 
 		public void Dispose()

@@ -1,11 +1,11 @@
 namespace VelteRel.Sol.Common.Device.AccessControl
 {
     /// <summary>
-    /// None is zero, so an unset result never reads as SUCCESS; SUCCESS is 1.
+    /// NONE is zero, so an unset result never reads as SUCCESS; SUCCESS is 1.
     /// </summary>
     public enum CommandResult
     {
-        None = 0,
+        NONE = 0,
         SUCCESS,
         FAIL,
         DATA_FORMAT_ERROR,

@@ -1,23 +1,24 @@
 namespace VelteRel.Sol.Common.Device.AccessControl
 {
     /// <summary>
-    /// Values are explicit, from 0x01 to 0x0C, so reordering members does not change their numeric
+    /// Values are explicit, from 0x01 to 0x0D, so reordering members does not change their numeric
     /// codes.
     /// </summary>
     public enum PacketCommand
     {
         None = 0,
-        Door_ForceOpen = 0x01,
-        Door_Status = 0x02,
-        Door_AlwaysClose = 0x03,
-        Door_AlwaysOpen = 0x04,
-        Door_ModeNomal = 0x05,
-        User_Certification = 0x06,
-        Add_User = 0x07,
-        Add_UserFinger = 0x08,
-        Delete_User = 0x09,
-        Check_Version = 0x0A,
-        Certification_Success = 0x0B,
-        Certification_Fail = 0x0C
+        LOG_DOOR_FORCE_OPEN = 0x01,
+        LOG_DOOR_STATUS = 0x02,
+        CTRL_DOOR_ALWAY_CLOSE = 0x03,
+        CTRL_DOOR_ALWAY_OPEN = 0x04,
+        CTRL_DOOR_MODE_NOMAL = 0x05,
+        LOG_CERTIFICATION_REQ = 0x06,
+        USER_ADD = 0x07,
+        USER_FINGER_ADD = 0x08,
+        USER_DELETE = 0x09,
+        CHECK_VERSION = 0x0A,
+        LOG_CERTIFICATION_SUCCESS = 0x0B,
+        LOG_CERTIFICATION_FAIL = 0x0C,
+        ACK = 0x0D
     }
 }

@@ -1,11 +1,11 @@
 namespace VelteRel.Sol.Common.Device.AccessControl
 {
     /// <summary>
-    /// None is zero; CARD and BARCODE follow NUMBER as 2 and 3.
+    /// NONE is zero; CARD and BARCODE follow NUMBER as 2 and 3.
     /// </summary>
     public enum ReadType
     {
-        None = 0,
+        NONE = 0,
         NUMBER = 1,
         CARD,
         BARCODE
