@@ -126,6 +126,7 @@ namespace Torbebex.Sol.Common.WinForms {
             this.Padding = new System.Windows.Forms.Padding(1);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmUbiBaseDlg_KeyDown);
+            this.SizeChanged += new System.EventHandler(this.baseForm_SizeChanged);
             this.pnlTitle.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.ResumeLayout(false);
