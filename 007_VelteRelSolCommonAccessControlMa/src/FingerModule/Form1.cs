@@ -23,7 +23,16 @@ namespace VelteRel.Sol.Common.AccessControlManager.FingerModule
         /// </summary>
         private void btnRegFingerPrint_Click(object sender, EventArgs e)
         {
-
+            using (FingerScan dlg = new FingerScan())
+            {
+                dlg.ShowAddedFingerImages = true;
+                dlg.ReadFingerCompleted += (data, img) =>
+                {
+                    tbFingerPrint.Text = data;
+                    pbFingerPrint.Image = img;
+                };
+                edtRC_Result.Text = dlg.ShowDialog(this).ToString();
+            }
         }
 
         /// <summary>
@@ -32,7 +41,7 @@ namespace VelteRel.Sol.Common.AccessControlManager.FingerModule
         /// </summary>
         private void btnEnroll_Click(object sender, EventArgs e)
         {
-
+            btnRegFingerPrint_Click(sender, e);
         }
 
         /// <summary>
