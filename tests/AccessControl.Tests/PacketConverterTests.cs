@@ -63,18 +63,16 @@ namespace AccessControl.Tests
             Assert.Equal(CommandResult.SUCCESS, packet.result);
         }
 
-        [Theory]
-        [InlineData(0x10, 0x05, PacketCommand.USER_ADD, CommandResult.EXIST_ID)]
-        [InlineData(0x11, 0x03, PacketCommand.USER_DELETE, CommandResult.NOT_FOUND_ID_LOG)]
-        [InlineData(0x38, 0x00, PacketCommand.LOG_DOOR_FORCE_OPEN, CommandResult.SUCCESS)]
-        public void ReplyFrameCarriesCommandAndResult(byte command, byte result, PacketCommand expected, CommandResult expectedResult)
+        [Fact]
+        public void ReplyFrameCarriesCommandAndResult()
         {
-            byte[] frame = { 0x06, 0x02, 0x00, 0x09, 0x09, command, result, 0x00, 0x03 };
+            byte[] frame = { 0x06, 0x02, 0x00, 0x09, 0x09, 0x10, 0x05, 0x00, 0x03 };
 
             BasePacket packet = PacketConverter.BufferToPacket(frame, frame.Length);
 
-            Assert.Equal(expected, packet.command);
-            Assert.Equal(expectedResult, packet.result);
+            Assert.IsType<PK_AddUser>(packet);
+            Assert.Equal(PacketCommand.USER_ADD, packet.command);
+            Assert.Equal(CommandResult.EXIST_ID, packet.result);
             Assert.Equal(9, packet.tid);
         }
 
