@@ -46,21 +46,7 @@ namespace AccessControl.Tests
         }
 
         [Fact]
-        public void TitleDoubleClickTogglesMaximize()
-        {
-            using (TestDlg dlg = new TestDlg())
-            {
-                dlg.MaximizeBox = true;
-                dlg.Show();
-                Application.DoEvents();
-
-                Assert.Equal(FormWindowState.Maximized, DoubleClickTitle(dlg, FormWindowState.Maximized));
-                Assert.Equal(FormWindowState.Normal, DoubleClickTitle(dlg, FormWindowState.Normal));
-            }
-        }
-
-        [Fact]
-        public void TitleDoubleClickWithoutMaximizeBoxDoesNothing()
+        public void TitleDoubleClickTogglesMaximizeOnlyWithMaximizeBox()
         {
             using (TestDlg dlg = new TestDlg())
             {
@@ -69,6 +55,10 @@ namespace AccessControl.Tests
                 Application.DoEvents();
 
                 Assert.Equal(FormWindowState.Normal, DoubleClickTitle(dlg, FormWindowState.Maximized));
+
+                dlg.MaximizeBox = true;
+                Assert.Equal(FormWindowState.Maximized, DoubleClickTitle(dlg, FormWindowState.Maximized));
+                Assert.Equal(FormWindowState.Normal, DoubleClickTitle(dlg, FormWindowState.Normal));
             }
         }
 
