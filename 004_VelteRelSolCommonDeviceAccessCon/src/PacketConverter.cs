@@ -219,6 +219,7 @@ namespace VelteRel.Sol.Common.Device.AccessControl
             catch (Exception ex)
             {
                 Trace.TraceError("BufferToPacket() Error : " + ex.Message);
+                packet = null;
             }
 
 

@@ -77,11 +77,16 @@ namespace AccessControl.Tests
         }
 
         [Fact]
-        public void UnknownCommandByteGivesNull()
+        public void UnknownCommandOrUnreadableIdGivesNull()
         {
             byte[] frame = { 0x06, 0x02, 0x00, 0x09, 0x01, 0x77, 0x00, 0x00, 0x03 };
 
             Assert.Null(PacketConverter.BufferToPacket(frame, frame.Length));
+
+            byte[] certification = new byte[] { 0x02 }.Concat(Encoding.ASCII.GetBytes("3054A9896"))
+                .Concat(new byte[] { (byte)'C', 0x00, 0x03 }).ToArray();
+
+            Assert.Null(PacketConverter.BufferToPacket(certification, certification.Length));
         }
     }
 }
