@@ -228,7 +228,7 @@ namespace VelteRel.Sol.Common.Device.AccessControl
 
         /// <summary>
         /// packet.size must cover the header, payload, checksum and ETX; the buffer length equals
-        /// size. Returns null or a partly filled buffer on error.
+        /// size. Returns null on error.
         /// </summary>
         public static byte[] PacketToBuffer(BasePacket packet)
         {
@@ -280,6 +280,7 @@ namespace VelteRel.Sol.Common.Device.AccessControl
             catch (Exception ex)
             {
                 Trace.TraceError("PacketToBuffer() Error : " + ex.Message);
+                buffer = null;
             }
 
             return buffer;
