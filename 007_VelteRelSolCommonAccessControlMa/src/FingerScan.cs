@@ -563,6 +563,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
             if (FingerCommon.CmdProc.SEND_COMMAND(282) == false)
             {
                 ReaderDisConnect();
+                ReadFingerTemplate(false);
                 return;
             }
 
