@@ -81,7 +81,10 @@ namespace VelteRel.Sol.Common.AccessControlManager
         {
             // Both buttons stay disabled until OnReadFingerTemplate or the receive-error path in
             // ProcessRspPacket enables them again, so a second read cannot start mid-capture.
+            Image previous = picPingerPrint.Image;
             picPingerPrint.Image = null;
+            if (previous != null)
+                previous.Dispose();
             btnOk.Enabled = false;
             btnFingerPrintRead.Enabled = false;
 

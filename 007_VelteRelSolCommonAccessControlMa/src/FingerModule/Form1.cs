@@ -29,7 +29,10 @@ namespace VelteRel.Sol.Common.AccessControlManager.FingerModule
                 dlg.ReadFingerCompleted += (data, img) =>
                 {
                     tbFingerPrint.Text = data;
+                    Image previous = pbFingerPrint.Image;
                     pbFingerPrint.Image = img;
+                    if (previous != null)
+                        previous.Dispose();
                 };
                 edtRC_Result.Text = dlg.ShowDialog(this).ToString();
             }
