@@ -199,6 +199,19 @@ namespace IxveLia
 
 		public void Dispose()
 		{
+			// Unadvises the sinks still attached and releases the connection point, as removing
+			// the last handler does.
+			lock(this)
+			{
+				if(m_ConnectionPoint != null)
+				{
+					foreach(_DKSNetPOSLibEvents_SinkHelper _DKSNetPOSLibEvents_EventSink in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(_DKSNetPOSLibEvents_EventSink.m_dwCookie);
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			System.GC.SuppressFinalize(this);
 		}
 		#endregion
