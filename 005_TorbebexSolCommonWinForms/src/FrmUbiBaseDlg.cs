@@ -32,6 +32,7 @@ namespace Torbebex.Sol.Common.WinForms {
             get { return _subTitle; }
             set { 
                 _subTitle = value; 
+                pnlTitle.Invalidate();
             }
         }
 
