@@ -1,6 +1,6 @@
 // Stand-in for the USB fingerprint reader (a device, not rebuilt here). It listens on loopback at
 // the port it is given and serves each connection the enrolment program opens, answering the
-// commands of the reader's protocol (see CommandProc in 007) in the same packet layout:
+// commands of the reader's protocol (see CommandProc in VelteRel.Sol.Common.AccessControlManager) in the same packet layout:
 //   1    test connection: NO_ERROR.
 //   300  up-image: "captures" the finger from the image file named on the command line, turned
 //        into 8-bit grey ((299 R + 587 G + 114 B) / 1000) at 256 x 288 pixels; answers the width
