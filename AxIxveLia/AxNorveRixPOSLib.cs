@@ -79,8 +79,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("InitPrint", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short InitPrint = this.ocx.InitPrint();
-		return InitPrint;
+		return this.ocx.InitPrint();
     }
     public virtual System.Int16 LineFeed(
 	System.Int16 nCount)
@@ -89,8 +88,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LineFeed", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short LineFeed = this.ocx.LineFeed(nCount);
-		return LineFeed;
+		return this.ocx.LineFeed(nCount);
     }
     public virtual System.Int16 CutPaper(
 	)
@@ -99,8 +97,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CutPaper", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short CutPaper = this.ocx.CutPaper();
-		return CutPaper;
+		return this.ocx.CutPaper();
     }
     public virtual System.Int16 OpenCashDrawer(
 	)
@@ -109,8 +106,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("OpenCashDrawer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short OpenCashDrawer = this.ocx.OpenCashDrawer();
-		return OpenCashDrawer;
+		return this.ocx.OpenCashDrawer();
     }
     public virtual System.Int16 PrintString(
 	System.String msg, 
@@ -120,8 +116,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("PrintString", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short PrintString = this.ocx.PrintString(msg, nFlag);
-		return PrintString;
+		return this.ocx.PrintString(msg, nFlag);
     }
     public virtual System.Int16 PrintImage(
 	System.String bmp_path, 
@@ -131,8 +126,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("PrintImage", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short PrintImage = this.ocx.PrintImage(bmp_path, xcnt);
-		return PrintImage;
+		return this.ocx.PrintImage(bmp_path, xcnt);
     }
     public virtual System.Int16 CheckPort(
 	System.Int16 port_num, 
@@ -144,8 +138,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         }
 		// The short result is passed through unchanged, and this wrapper gives no meaning to it.
 		// The same holds for every other Int16 return in this class.
-		short CheckPort = this.ocx.CheckPort(port_num, baud_rate);
-		return CheckPort;
+		return this.ocx.CheckPort(port_num, baud_rate);
     }
     public virtual System.Int16 CheckPortAll(
 	System.Int32 baud_rate)
@@ -154,8 +147,7 @@ public class AxNorveRixPOSLib : System.Windows.Forms.AxHost
         {
             throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CheckPortAll", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-		short CheckPortAll = this.ocx.CheckPortAll(baud_rate);
-		return CheckPortAll;
+		return this.ocx.CheckPortAll(baud_rate);
     }
     /// <summary>
     /// Runs when the control's handle is created, after the ActiveX object exists. Any failure
