@@ -32,7 +32,7 @@ namespace IxveLia
 				_DKSNetPOSLibEvents_SinkHelper _DKSNetPOSLibEvents_EventSink = new _DKSNetPOSLibEvents_SinkHelper();
 				int nCookie;
 				// If Advise throws, the sink is never added to the list, so no cookie is kept.
-				m_ConnectionPoint.Advise((System.Object)(_DKSNetPOSLibEvents_EventSink), out nCookie);
+				m_ConnectionPoint.Advise(_DKSNetPOSLibEvents_EventSink, out nCookie);
 				_DKSNetPOSLibEvents_EventSink.m_dwCookie = nCookie;
 				_DKSNetPOSLibEvents_EventSink.m_OnReadMSRDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(_DKSNetPOSLibEvents_EventSink);
@@ -101,7 +101,7 @@ namespace IxveLia
 
 				_DKSNetPOSLibEvents_SinkHelper _DKSNetPOSLibEvents_EventSink = new _DKSNetPOSLibEvents_SinkHelper();
 				int nCookie;
-				m_ConnectionPoint.Advise((System.Object)(_DKSNetPOSLibEvents_EventSink), out nCookie);
+				m_ConnectionPoint.Advise(_DKSNetPOSLibEvents_EventSink, out nCookie);
 				_DKSNetPOSLibEvents_EventSink.m_dwCookie = nCookie;
 				_DKSNetPOSLibEvents_EventSink.m_CheckPortNumDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(_DKSNetPOSLibEvents_EventSink);
@@ -151,27 +151,9 @@ namespace IxveLia
 		private void Init()
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint cp = null;
-			System.Guid iidConnectionPoint = new System.Guid (new System.Byte[]
-			    {
-				    218,
-				    151,
-				    39,
-				    177,
-				    182,
-				    129,
-				    108,
-				    64,
-				    128,
-				    107,
-				    248,
-				    149,
-				    99,
-				    97,
-				    116,
-				    161
-			    });
+			System.Guid iidConnectionPoint = typeof(_DKSNetPOSLibEvents).GUID;
 			m_ConnectionPointContainer.FindConnectionPoint(ref iidConnectionPoint, out cp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)(cp);
+			m_ConnectionPoint = cp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
