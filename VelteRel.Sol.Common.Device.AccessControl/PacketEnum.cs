@@ -1,7 +1,7 @@
 namespace VelteRel.Sol.Common.Device.AccessControl
 {
     /// <summary>
-    /// Values are the wire command bytes and must match SetPacketCommand; 0x02 also equals STX.
+    /// Values are the wire command bytes, which SetPacketCommand returns; 0x02 also equals STX.
     /// </summary>
     public enum Command
     {

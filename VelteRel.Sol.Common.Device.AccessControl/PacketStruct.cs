@@ -52,53 +52,53 @@ namespace VelteRel.Sol.Common.Device.AccessControl
         }
 
         /// <summary>
-        /// Mirrors the Command enum values; an unmapped command, ACK included, gives 0x00, which
-        /// casts to no defined Command.
+        /// Inverse of GetPacketCommand; an unmapped command, ACK included, gives 0, which is no
+        /// defined Command.
         /// </summary>
         public static Command SetPacketCommand(PacketCommand cmd)
         {
-            byte res = 0x00;
+            Command res = 0;
             switch(cmd)
             {
                 case PacketCommand.LOG_DOOR_FORCE_OPEN:
-                    res = 0x38;
+                    res = Command.Door_ForceOpen;
                     break;
                 case PacketCommand.LOG_DOOR_STATUS:
-                    res = 0x39;
+                    res = Command.Door_Status;
                     break;
                 case PacketCommand.CTRL_DOOR_ALWAY_CLOSE:
-                    res = 0x60;
+                    res = Command.Door_AlwaysClose;
                     break;
                 case PacketCommand.CTRL_DOOR_ALWAY_OPEN:
-                    res = 0x61;
+                    res = Command.Door_AlwaysOpen;
                     break;
                 case PacketCommand.CTRL_DOOR_MODE_NOMAL:
-                    res = 0x62;
+                    res = Command.Door_ModeNomal;
                     break;
                 case PacketCommand.LOG_CERTIFICATION_REQ:
-                    res = 0x02;
+                    res = Command.User_Certification;
                     break;
                 case PacketCommand.USER_ADD:
-                    res = 0x10;
+                    res = Command.Add_User;
                     break;
                 case PacketCommand.USER_FINGER_ADD:
-                    res = 0x40;
+                    res = Command.Add_UserFinger;
                     break;
                 case PacketCommand.USER_DELETE:
-                    res = 0x11;
+                    res = Command.Delete_User;
                     break;
                 case PacketCommand.CHECK_VERSION:
-                    res = 0x96;
+                    res = Command.Check_Version;
                     break;
                 case PacketCommand.LOG_CERTIFICATION_SUCCESS:
-                    res = 0x36;
+                    res = Command.Certification_Success;
                     break;
                 case PacketCommand.LOG_CERTIFICATION_FAIL:
-                    res = 0x37;
+                    res = Command.Certification_Fail;
                     break;
             }
 
-            return (Command)res;
+            return res;
         }
 
         /// <summary>
@@ -107,15 +107,15 @@ namespace VelteRel.Sol.Common.Device.AccessControl
         public static ReadType GetReadType(Read value)
         {
             ReadType res = ReadType.NONE;
-            switch ((byte)value)
+            switch (value)
             {
-                case 0x4B:
+                case Read.NUMBER:
                     res = ReadType.NUMBER;
                     break;
-                case 0x43:
+                case Read.CARD:
                     res = ReadType.CARD;
                     break;
-                case 0x03:
+                case Read.BARCODE:
                     res = ReadType.BARCODE;
                     break;
             }
@@ -128,22 +128,22 @@ namespace VelteRel.Sol.Common.Device.AccessControl
         /// </summary>
         public static Read SetReadType(ReadType type)
         {
-            byte res = 0x00;
+            Read res = 0;
 
             switch (type)
             {
                 case ReadType.NUMBER:
-                    res = 0x4B;
+                    res = Read.NUMBER;
                     break;
                 case ReadType.CARD:
-                    res = 0x43;
+                    res = Read.CARD;
                     break;
                 case ReadType.BARCODE:
-                    res = 0x03;
+                    res = Read.BARCODE;
                     break;
             }
 
-            return (Read)res;
+            return res;
         }
 
         /// <summary>
@@ -152,36 +152,36 @@ namespace VelteRel.Sol.Common.Device.AccessControl
         public static CommandResult GetCommandResult(Result value)
         {
             CommandResult res = CommandResult.NONE;
-            switch((byte)value)
+            switch(value)
             {
-                case 0x00:
+                case Result.SUCCESS:
                     res = CommandResult.SUCCESS;
                     break;
-                case 0x01:
+                case Result.FAIL:
                     res = CommandResult.FAIL;
                     break;
-                case 0x02:
+                case Result.DATA_FORMAT_ERROR:
                     res = CommandResult.DATA_FORMAT_ERROR;
                     break;
-                case 0x03:
+                case Result.NOT_FOUND_ID_LOG:
                     res = CommandResult.NOT_FOUND_ID_LOG;
                     break;
-                case 0x04:
+                case Result.CHECK_SUM_ERROR:
                     res = CommandResult.CHECK_SUM_ERROR;
                     break;
-                case 0x05:
+                case Result.EXIST_ID:
                     res = CommandResult.EXIST_ID;
                     break;
-                case 0x06:
+                case Result.USER_ID_MEMORY_FULL:
                     res = CommandResult.USER_ID_MEMORY_FULL;
                     break;
-                case 0x07:
+                case Result.NOT_FOUND_FINGER_PRINT:
                     res = CommandResult.NOT_FOUND_FINGER_PRINT;
                     break;
-                case 0x08:
+                case Result.UNKNOWN_COMMANT:
                     res = CommandResult.UNKNOWN_COMMANT;
                     break;
-                case 0x09:
+                case Result.USER_TIME_ERROR:
                     res = CommandResult.USER_TIME_ERROR;
                     break;
             }
@@ -195,43 +195,43 @@ namespace VelteRel.Sol.Common.Device.AccessControl
         /// </summary>
         public static Result SetCommandResult(CommandResult result)
         {
-            byte res = 0x00;
+            Result res = Result.SUCCESS;
 
             switch(result)
             {
                 case CommandResult.SUCCESS:
-                    res = 0x00;
+                    res = Result.SUCCESS;
                     break;
                 case CommandResult.FAIL:
-                    res = 0x01;
+                    res = Result.FAIL;
                     break;
                 case CommandResult.DATA_FORMAT_ERROR:
-                    res = 0x02;
+                    res = Result.DATA_FORMAT_ERROR;
                     break;
                 case CommandResult.NOT_FOUND_ID_LOG:
-                    res = 0x03;
+                    res = Result.NOT_FOUND_ID_LOG;
                     break;
                 case CommandResult.CHECK_SUM_ERROR:
-                    res = 0x04;
+                    res = Result.CHECK_SUM_ERROR;
                     break;
                 case CommandResult.EXIST_ID:
-                    res = 0x05;
+                    res = Result.EXIST_ID;
                     break;
                 case CommandResult.USER_ID_MEMORY_FULL:
-                    res = 0x06;
+                    res = Result.USER_ID_MEMORY_FULL;
                     break;
                 case CommandResult.NOT_FOUND_FINGER_PRINT:
-                    res = 0x07;
+                    res = Result.NOT_FOUND_FINGER_PRINT;
                     break;
                 case CommandResult.UNKNOWN_COMMANT:
-                    res = 0x08;
+                    res = Result.UNKNOWN_COMMANT;
                     break;
                 case CommandResult.USER_TIME_ERROR:
-                    res = 0x09;
+                    res = Result.USER_TIME_ERROR;
                     break;
             }
 
-            return (Result)res;
+            return res;
         }
     }
 }
