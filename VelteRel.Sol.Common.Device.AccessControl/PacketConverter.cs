@@ -55,7 +55,7 @@ namespace VelteRel.Sol.Common.Device.AccessControl
                     {
                         // Parses the card as hex pairs; an odd length throws because the last
                         // Substring runs past the end.
-                        byte[] test = Enumerable.Range(0, card_number.Length)
+                        byte[] cardBytes = Enumerable.Range(0, card_number.Length)
                              .Where(x => x % 2 == 0)
                              .Select(x => Convert.ToByte(card_number.Substring(x, 2), 16))
                              .ToArray();
@@ -64,9 +64,9 @@ namespace VelteRel.Sol.Common.Device.AccessControl
                         // hex bytes in their given order, so "0A0B0C0D" goes out as 0A 0B 0C 0D.
                         // Fewer than four bytes throws in ToUInt32.
                         if (BitConverter.IsLittleEndian)
-                            Array.Reverse(test);
+                            Array.Reverse(cardBytes);
 
-                        UInt32 cardnum = BitConverter.ToUInt32(test, 0);
+                        UInt32 cardnum = BitConverter.ToUInt32(cardBytes, 0);
                         byte[] data32 = BitConverter.GetBytes(cardnum);
                         
                         if (BitConverter.IsLittleEndian)
@@ -85,15 +85,15 @@ namespace VelteRel.Sol.Common.Device.AccessControl
 
                     if (card.Length > 1)
                     {
-                        byte[] test = Enumerable.Range(0, card.Length)
+                        byte[] cardBytes = Enumerable.Range(0, card.Length)
                              .Where(x => x % 2 == 0)
                              .Select(x => Convert.ToByte(card.Substring(x, 2), 16))
                              .ToArray();
 
                         if (BitConverter.IsLittleEndian)
-                            Array.Reverse(test);
+                            Array.Reverse(cardBytes);
 
-                        UInt32 cardnum = BitConverter.ToUInt32(test, 0);
+                        UInt32 cardnum = BitConverter.ToUInt32(cardBytes, 0);
                         byte[] data32 = BitConverter.GetBytes(cardnum);
 
                         if (BitConverter.IsLittleEndian)
