@@ -15,8 +15,8 @@ namespace VelteRel.Sol.Common.AccessControlManager
     public class CommandProc
     {
         const ushort CMD_TEST_CONNECTION = 1;
-        const ushort CMD_UP_IMAGE = 300;
-        const int PACKET_SIZE = 610;
+        public const ushort CMD_UP_IMAGE = 300;
+        public const int PACKET_SIZE = 610;
         const int HEADER_SIZE = 8;
 
         // The last response, which FingerScan reads; only the UI thread writes it.

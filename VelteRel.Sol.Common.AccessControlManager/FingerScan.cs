@@ -99,7 +99,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
         {
             if (bRead)
             {
-                picPingerPrint.Image = (Image)pBItmap;
+                picPingerPrint.Image = pBItmap;
                 Run_GetFeatureOfCapturedFP();
             }
             else
@@ -364,7 +364,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
                     }
                     break;
 
-                case 300:
+                case CommandProc.CMD_UP_IMAGE:
                     {
                         if (nRet == (int)ERROR.NO_ERROR)
                         {
@@ -419,7 +419,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
                 {
                     // The 610-byte packet buffer is cleared before each further send and before
                     // finishing, so the next response is not read over bytes left from this one.
-                    Array.Clear(CommandProc.m_pPacketBuffer, 0, 610);
+                    Array.Clear(CommandProc.m_pPacketBuffer, 0, CommandProc.PACKET_SIZE);
                     FingerCommon.CmdProc.StartSendThread();
                     return;
                 }
@@ -435,7 +435,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
                     case 65522:
                     case 65523:
                     case 65524:
-                        Array.Clear(CommandProc.m_pPacketBuffer, 0, 610);
+                        Array.Clear(CommandProc.m_pPacketBuffer, 0, CommandProc.PACKET_SIZE);
                         FingerCommon.CmdProc.StartSendThread();
                         return;
                 }
@@ -446,7 +446,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
             {
                 if (error == 65524)
                 {
-                    Array.Clear(CommandProc.m_pPacketBuffer, 0, 610);
+                    Array.Clear(CommandProc.m_pPacketBuffer, 0, CommandProc.PACKET_SIZE);
                     FingerCommon.CmdProc.StartSendThread();
                     return;
                 }
@@ -454,7 +454,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
 
             // Reached only when no branch above continued the exchange. Setting m_bCmdDone marks
             // the current command as finished for CmdProc.
-            Array.Clear(CommandProc.m_pPacketBuffer, 0, 610);
+            Array.Clear(CommandProc.m_pPacketBuffer, 0, CommandProc.PACKET_SIZE);
             FingerCommon.CmdProc.m_bCmdDone = true;
 
         }
