@@ -18,11 +18,11 @@ namespace VelteRel.Sol.Common.AccessControlManager
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.btnFingerPrintRead = new System.Windows.Forms.Button();
-            this.picPingerPrint = new System.Windows.Forms.PictureBox();
+            this.picFingerPrint = new System.Windows.Forms.PictureBox();
             this.btnOk = new VelteRel.Sol.Common.WinForms.Smart.SmartButton();
             this.btnCancel = new VelteRel.Sol.Common.WinForms.Smart.SmartButton();
             this.lblMessage = new System.Windows.Forms.Label();
-            ((System.ComponentModel.ISupportInitialize)(this.picPingerPrint)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picFingerPrint)).BeginInit();
             this.SuspendLayout();
             // 
             // label1
@@ -59,16 +59,16 @@ namespace VelteRel.Sol.Common.AccessControlManager
             this.btnFingerPrintRead.UseVisualStyleBackColor = true;
             this.btnFingerPrintRead.Click += new System.EventHandler(this.btnFingerPrintRead_Click);
             // 
-            // picPingerPrint
+            // picFingerPrint
             // 
-            this.picPingerPrint.Location = new System.Drawing.Point(29, 82);
-            this.picPingerPrint.Margin = new System.Windows.Forms.Padding(20);
-            this.picPingerPrint.Name = "picPingerPrint";
-            this.picPingerPrint.Size = new System.Drawing.Size(288, 324);
-            this.picPingerPrint.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.picPingerPrint.TabIndex = 53;
-            this.picPingerPrint.TabStop = false;
-            this.picPingerPrint.Paint += new System.Windows.Forms.PaintEventHandler(this.picPingerPrint_Paint);
+            this.picFingerPrint.Location = new System.Drawing.Point(29, 82);
+            this.picFingerPrint.Margin = new System.Windows.Forms.Padding(20);
+            this.picFingerPrint.Name = "picFingerPrint";
+            this.picFingerPrint.Size = new System.Drawing.Size(288, 324);
+            this.picFingerPrint.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.picFingerPrint.TabIndex = 53;
+            this.picFingerPrint.TabStop = false;
+            this.picFingerPrint.Paint += new System.Windows.Forms.PaintEventHandler(this.picFingerPrint_Paint);
             // 
             // btnOk
             // 
@@ -154,7 +154,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.picPingerPrint);
+            this.Controls.Add(this.picFingerPrint);
             this.Controls.Add(this.btnFingerPrintRead);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
@@ -167,7 +167,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
             this.Name = "FingerScan";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "지문 등록";
-            ((System.ComponentModel.ISupportInitialize)(this.picPingerPrint)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picFingerPrint)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -176,7 +176,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         internal System.Windows.Forms.Button btnFingerPrintRead;
-        private System.Windows.Forms.PictureBox picPingerPrint;
+        private System.Windows.Forms.PictureBox picFingerPrint;
         private VelteRel.Sol.Common.WinForms.Smart.SmartButton btnOk;
         private VelteRel.Sol.Common.WinForms.Smart.SmartButton btnCancel;
         private System.Windows.Forms.Label lblMessage;

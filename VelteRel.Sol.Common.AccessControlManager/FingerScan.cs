@@ -14,7 +14,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
         public delegate void ReadFingerCompletedHandler(string data, Image img = null);
         public event ReadFingerCompletedHandler ReadFingerCompleted;
 
-        public delegate void ReadFingerImageHandler(bool bRead, Bitmap pBItmap);
+        public delegate void ReadFingerImageHandler(bool bRead, Bitmap pBitmap);
         public event ReadFingerImageHandler ReadFingerImage;
 
         private string _fingerData = string.Empty;
@@ -28,7 +28,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
 
 
         int _reqEnroll = 0;
-        int _reqUpImge = 0;
+        int _reqUpImage = 0;
 
         public FingerScan()
         {
@@ -55,7 +55,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
             base.OnLoad(e);
         }
 
-        private void picPingerPrint_Paint(object sender, PaintEventArgs e)
+        private void picFingerPrint_Paint(object sender, PaintEventArgs e)
         {
             PictureBox pb = sender as PictureBox;
             Graphics g = e.Graphics;
@@ -81,8 +81,8 @@ namespace VelteRel.Sol.Common.AccessControlManager
         {
             // Both buttons stay disabled until OnReadFingerTemplate or the receive-error path in
             // ProcessRspPacket enables them again, so a second read cannot start mid-capture.
-            Image previous = picPingerPrint.Image;
-            picPingerPrint.Image = null;
+            Image previous = picFingerPrint.Image;
+            picFingerPrint.Image = null;
             if (previous != null)
                 previous.Dispose();
             btnOk.Enabled = false;
@@ -95,11 +95,11 @@ namespace VelteRel.Sol.Common.AccessControlManager
         }
         
 
-        private void OnReadFingerImage(bool bRead, Bitmap pBItmap)
+        private void OnReadFingerImage(bool bRead, Bitmap pBitmap)
         {
             if (bRead)
             {
-                picPingerPrint.Image = pBItmap;
+                picFingerPrint.Image = pBitmap;
                 Run_GetFeatureOfCapturedFP();
             }
             else
@@ -262,7 +262,7 @@ namespace VelteRel.Sol.Common.AccessControlManager
 
         void Run_UpImage()
         {
-            _reqUpImge = -1;
+            _reqUpImage = -1;
             FingerCommon.CmdProc.StartUpImageThread();
         }
 
